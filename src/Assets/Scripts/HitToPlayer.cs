@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class HitToPlayer : MonoBehaviour
+{	
+	
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ScorePlayer : MonoBehaviour
+{
+	
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+		
+	}
+
+}
