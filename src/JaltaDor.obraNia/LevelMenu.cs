@@ -271,7 +271,7 @@ public class LevelMenu : MonoBehaviour
 					
 					PlayerPrefs.SetInt("selectedLevel",5);
 					PlayerPrefs.Save();
-					Application.LoadLevel(5);	
+					Application.LoadLevel(6);	
 				}
 				}else{
 					GUI.DrawTexture(new Rect(SW*0.63f,SH*0.1f,SW * 0.1f,SH * 0.25f),LevelLocked);					

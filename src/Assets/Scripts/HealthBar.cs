@@ -54,6 +54,11 @@ public  	void ShowStartApp()
 		GUI.EndGroup();
 	}
 
+	void playEnergySound(){
+		if (Global.isSucess || Global.isPause || Global.attack || Global.selectGuns || !Global.attackOnPlayer)return;
+		EnergyLowsound.GetComponent<AudioSource> ().Play ();
+	}
+
 	// This function is called by any script that wants to adjust our Health Bar.
 	public void AddjustCurrentHealth(int adj)
 	{
