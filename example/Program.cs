@@ -19,7 +19,7 @@ while (!Host.quit && (line = Console.ReadLine()) != null)
 			Host.Frame();
 			Console.WriteLine("screen:");
 			foreach (var drawn in Host.screen)
-				Console.WriteLine($"  {drawn.kind} '{drawn.name}' {drawn.text} at {drawn.rect}");
+				Console.WriteLine($"  {drawn.kind} '{drawn.name}' {drawn.text}".TrimEnd() + $" at {drawn.rect}");
 			Console.WriteLine("objects:");
 			foreach (var named in Host.Active().GroupBy(o => o.name))
 				Console.WriteLine($"  {named.Key} " + string.Join(" ", named.Select(o => o.transform.position + (o.GetComponent<AudioSource>()?.isPlaying == true ? " playing" : ""))));
