@@ -63,11 +63,12 @@ namespace UnityEngine
 		static bool Cast(Vector3 origin, Vector3 direction, float distance, int layerMask, out RaycastHit hit)
 		{
 			hit = default;
+			direction = direction.normalized;
 			foreach (var collider in Host.Colliders())
 			{
 				if (collider.isTrigger || (layerMask & 1 << collider.gameObject.layer) == 0 || collider.Holds(origin))
 					continue;
-				var entry = collider.Entry(origin, direction.normalized, distance);
+				var entry = collider.Entry(origin, direction, distance);
 				if (entry >= 0)
 				{
 					distance = entry;
