@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine (Unity 4): Vector3, Quaternion, Rect, Color, Random, Time, Screen.
+// Stand-in for Unity's UnityEngine (Unity 4): Vector3, Quaternion, Rect, Color, Random, Time, Screen, Mathf.
 using System;
 
 namespace UnityEngine
@@ -128,5 +128,10 @@ namespace UnityEngine
 	{
 		public static int width => 800;
 		public static int height => 480;
+	}
+
+	public static class Mathf
+	{
+		public static int Max(int a, int b) => Math.Max(a, b);
 	}
 }

@@ -43,6 +43,9 @@ namespace UnityEngine
 			return parts[original];
 		}
 
+		/// <summary>The first component of that type on an active object of the scene.</summary>
+		public static Object FindObjectOfType(System.Type type) => Host.Active().SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+
 		public static void Destroy(Object obj) => Destroy(obj, 0);
 
 		public static void Destroy(Object obj, float t) => Host.destroys.Add((obj, Time.time + t));
@@ -99,6 +102,7 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Host.invokes.Add(new Host.Invocation { behaviour = this, method = methodName, time = Time.time + time, rate = repeatRate });
+		public bool IsInvoking(string methodName) => Host.invokes.Any(i => i.behaviour == this && i.method == methodName);
 		public void CancelInvoke(string methodName) => Host.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
 	}
 

@@ -139,16 +139,18 @@ public class JobTests : Play
 		Assert.Single(All("GuardFire"));
 	}
 
-	[Fact]
-	public void ParachutistsDropOnLevelThreeAndLoseTheirParachutes()
+	[Theory]
+	[InlineData(2, 4)]
+	[InlineData(3, 12)]
+	public void ParachutistsDropOnLevelsTwoAndThreeAndLoseTheirParachutes(int level, int count)
 	{
-		Level(3);
+		Level(level);
 		WaitForAttack();
-		Wait(4);
+		Wait(4.1f);
 		Assert.True(Global.perachute);
-		Assert.Equal(12, Host.Active().Count(o => o.name.StartsWith("Parachutist")));
+		Assert.Equal(count, Host.Active().Count(o => o.name.StartsWith("Parachutist")));
 		Wait(4);
-		Assert.DoesNotContain(Host.scene, o => o.name.StartsWith("Parachute") && !o.name.StartsWith("Parachutist"));
+		Assert.Equal(12 - count, Host.scene.Count(o => o.name.StartsWith("Parachute") && !o.name.StartsWith("Parachutist")));
 		Assert.Null(GameObject.Find("Parachutist1").GetComponent<RemoveParachot>());
 	}
 
@@ -171,7 +173,9 @@ public class JobTests : Play
 		Assert.True(Global.attack && Shows("gameOverBg"));
 		Assert.True(Logged("StartApp: show ad (no ad here)"));
 		Click("resume");
+		Assert.False(Global.attack);
 		Assert.Single(All("Gun4"));
+		Until(() => Global.attack, 40);
 		Click("restart");
 		Assert.Equal(5, Host.loadedLevel);
 	}
@@ -180,9 +184,11 @@ public class JobTests : Play
 	public void ClearedLevelUnlocksTheNextOneForTheNextRun()
 	{
 		Level(1);
-		foreach (var enemy in Host.Active().Where(o => o.tag == "stag"))
-			Object.Destroy(enemy);
-		Wait(0.1f);
+		WaitForAttack();
+		DestroyEnemies();
+		Assert.False(Shows("buttonCleared"));
+		Until(() => Global.enemyCounter == 6);
+		DestroyEnemies();
 		Assert.True(Shows("buttonCleared"));
 		Press(KeyCode.N);
 		Assert.Equal(1, Host.loadedLevel);

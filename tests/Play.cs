@@ -71,6 +71,14 @@ public abstract class Play
 		Assert.True(condition());
 	}
 
+	/// <summary>Kills every enemy in the scene, then lets the game see it.</summary>
+	protected static void DestroyEnemies()
+	{
+		foreach (var enemy in Host.Active().Where(o => o.tag == "stag"))
+			GameObject.Destroy(enemy);
+		Wait(0.1f);
+	}
+
 	/// <summary>Until the first enemy has reached the player.</summary>
 	protected static void WaitForAttack() => Until(() => Global.attackOnPlayer);
 }

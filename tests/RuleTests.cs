@@ -42,15 +42,26 @@ public class RuleTests : Play
 	[Fact]
 	public void NoGameOverOnceNoEnemyIsLeft()
 	{
-		Level(4);
+		Level(1);
 		WaitForAttack();
 		var health = Script<HealthBar>("Game");
-		Until(() => health.healthBarLength < 1, 40);
-		foreach (var enemy in Host.Active().Where(o => o.tag == "stag"))
-			Object.Destroy(enemy);
+		Until(() => health.healthBarLength < 1, 90);
+		DestroyEnemies();
 		Wait(1);
 		Assert.True(Global.isSucess);
 		Assert.False(Global.attack);
+	}
+
+	[Fact]
+	public void NextLevelKeepsLaterLevelsUnlocked()
+	{
+		PlayerPrefs.SetInt("unlockLevel", 5);
+		Level(1);
+		Until(() => Global.enemyCounter == 6, 40);
+		DestroyEnemies();
+		Press(KeyCode.N);
+		Assert.Equal(2, PlayerPrefs.GetInt("selectedLevel", 0));
+		Assert.Equal(5, PlayerPrefs.GetInt("unlockLevel", 0));
 	}
 
 	[Theory]

@@ -39,7 +39,7 @@ public class GeneratePerachuteEnemies : MonoBehaviour {
 
 		if(selectedLevel == 2)
 		{
-
+			InvokeRepeating("generatePerachuteEnemiees" , 0.0f , 4.0f);
 		}		
 		else if(selectedLevel == 3)
 		{

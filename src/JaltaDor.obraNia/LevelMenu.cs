@@ -62,10 +62,10 @@ public class LevelMenu : MonoBehaviour
 	public AudioClip buttonClick;
 
 	                   // SCREEN  WIDTH
-	private float SW = Screen.width;
+	private float SW;
 	
 	                 // SCREEN HEIGHT
-	private float SH = Screen.height;
+	private float SH;
 	
 	
 	/// <summary>
@@ -142,6 +142,8 @@ public class LevelMenu : MonoBehaviour
 	void OnGUI ()
 	{
 		GUI.skin = skins;
+		SW = Screen.width;
+		SH = Screen.height;
 		
 		GUI.DrawTexture(new Rect(0,0,SW,SH),bg);
 		

@@ -6,8 +6,8 @@ public class GunSelectionScript : MonoBehaviour
 	public Texture bg;
 	public GameObject gun;
 
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	// Use this for initialization
 	void Start()
 	{
@@ -21,6 +21,8 @@ public class GunSelectionScript : MonoBehaviour
 
 	void OnGUI()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		GUI.DrawTexture(new Rect(0, 0, SW, SH), bg);
 	}
 }

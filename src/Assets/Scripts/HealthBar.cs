@@ -82,7 +82,7 @@ public  	void ShowStartApp()
 			Global.attack = true;
 			ShowStartApp();
 
-		} else if (healthBarLength > 0 && stagFinderObjectarray.Length <= 0) {
+		} else if (healthBarLength > 0 && stagFinderObjectarray.Length <= 0 && !((GeneratePoints)FindObjectOfType(typeof(GeneratePoints))).IsInvoking("WalkOnAtATime")) {
 		
 			Global.isSucess = true;
 			print ("Sucess ");

@@ -53,6 +53,7 @@ public  	void ShowStartApp()
 	{	
 	
 		gunHanddler = GameObject.Find ("Player").GetComponent<GunHanddle> ();
+		generate = (GeneratePoints)FindObjectOfType (typeof(GeneratePoints));
 		selectedLevel = PlayerPrefs.GetInt ("selectedLevel", 1);
 		if (selectedLevel == 2 || selectedLevel == 4) {
 			InvokeRepeating
@@ -127,6 +128,8 @@ public  	void ShowStartApp()
 
 			if (GUI.Button (new Rect (Screen.width * 0.42f, Screen.height * 0.35f, Screen.width * 0.12f, Screen.height * 0.1f), string.Empty,skin.customStyles[5])) {					
 				Global.attack = false;
+				HealthBar.curHealth = 100;
+				((HealthBar)FindObjectOfType (typeof(HealthBar))).healthBarLength = 200;
 				gunHanddler.showGuns();	
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.61f, Screen.height * 0.35f, Screen.width * 0.12f, Screen.height * 0.1f),string.Empty , skin.customStyles[1]))	
@@ -168,7 +171,7 @@ public  	void ShowStartApp()
 					Global.isSucess = false;
 					PlayerPrefs.SetInt ("selectedLevel", selectedLevel + 1);
 					PlayerPrefs.Save();
-					PlayerPrefs.SetInt ("unlockLevel", selectedLevel + 1);
+					PlayerPrefs.SetInt ("unlockLevel", Mathf.Max (PlayerPrefs.GetInt ("unlockLevel", 1), selectedLevel + 1));
 					PlayerPrefs.Save();
 					Application.LoadLevel(1);
 				}
@@ -181,7 +184,7 @@ public  	void ShowStartApp()
 	}
 	void checkDeath(){
 		GameObject [] stagFinderObjectarray = GameObject.FindGameObjectsWithTag("stag");
-		if (stagFinderObjectarray.Length == 0) {
+		if (stagFinderObjectarray.Length == 0 && !generate.IsInvoking ("WalkOnAtATime")) {
 			if(!isTrue){
 				Global.isSucess = true;
 			}else{
