@@ -347,9 +347,9 @@ public class EnemyController : MonoBehaviour
 	bool IsPlayerInFront () {
 				
 		RaycastHit hit;
-		bool raYCast = Physics.Linecast(seePlayerFrom.position , player.position , out hit , mask.value);
+		bool rayCast = Physics.Linecast(seePlayerFrom.position , player.position , out hit , mask.value);
 				
-		if(raYCast){			
+		if(rayCast){			
 			
 			if(hit.collider.tag == "Player"){
 				

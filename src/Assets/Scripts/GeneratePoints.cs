@@ -11,7 +11,7 @@ public class GeneratePoints : MonoBehaviour
 	public  float runSpeed = 2.0f; // the speed at which patroling objects will run
 	private int selectedLevel;
 	
-	 float deerGenerateTime = 7f;
+	 float enemyGenerateTime = 7f;
 	
 	public Material skb1;
 	public Material skb2;
@@ -32,42 +32,42 @@ public class GeneratePoints : MonoBehaviour
 		 Global.enemyCounter = 0;
 		
 		if(selectedLevel == 1){			
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 			RenderSettings.skybox = skb1;
 		}
 		else if(selectedLevel == 2){
 			print ("level2");
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 			RenderSettings.skybox = skb2;
 		}
 		else if(selectedLevel == 3){
 			print ("level3");
-			InvokeRepeating("WalkOnAtATime",0, deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0, enemyGenerateTime);
 			RenderSettings.skybox = skb3;
 		}
 		else if(selectedLevel == 4){
 			print ("level4");
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}
 		else if(selectedLevel == 5){
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 			RenderSettings.skybox = skb4;
 		}
 		else if(selectedLevel == 6){
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}
 		else if(selectedLevel == 7){
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}
 		else if(selectedLevel ==8){
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}
 		else if(selectedLevel == 9){
 			print ("9");
 			secondGenerateObject.SetActive(true);
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}else if(selectedLevel == 10){
-			InvokeRepeating("WalkOnAtATime",0,deerGenerateTime);
+			InvokeRepeating("WalkOnAtATime",0,enemyGenerateTime);
 		}
 	}
 	
@@ -98,21 +98,21 @@ public class GeneratePoints : MonoBehaviour
 		if(Global.isPause || Global.attack || Global.isSucess || Global.selectGuns) return;
 		  
 		Global.enemyCounter++;
-		GameObject prstroller = (GameObject)Instantiate(generateObject, generatingPoints[Random.Range (0,totalGenPoints)].transform.position, Quaternion.identity);		
+		GameObject patroller = (GameObject)Instantiate(generateObject, generatingPoints[Random.Range (0,totalGenPoints)].transform.position, Quaternion.identity);		
 		
-		PatrolBehavior patrolbehavior = prstroller.GetComponent<PatrolBehavior>();//PatrolBehavior for terrorist
+		PatrolBehavior patrolbehavior = patroller.GetComponent<PatrolBehavior>();//PatrolBehavior for terrorist
 		patrolbehavior.patrolPoints = patrolPoints[Random.Range(0, patrolPoints.Length)].points;		
 	
 		patrolbehavior.patrolWalkAnimationList = walkAnimationList;
 		patrolbehavior.patrolWalkSpeed = walkSpeed;
-		GameObject[] g = GameObject.FindGameObjectsWithTag ("stag");
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("stag");
 	  	if(selectedLevel == 1){      
 
 
 			if(Global.enemyCounter >=6){
 				CancelInvoke("WalkOnAtATime");
 				print("cleared level");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -123,7 +123,7 @@ public class GeneratePoints : MonoBehaviour
 			if(Global.enemyCounter >=8){					
 				CancelInvoke("WalkOnAtATime");
 			
-		   	if(g.Length == 0)
+		   	if(enemies.Length == 0)
 		 	{
 				 Global.isSucess = true;
 					print ("won");
@@ -132,7 +132,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 3){
 			if(Global.enemyCounter >=10){   
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -141,7 +141,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 4){
 			if(Global.enemyCounter >=12){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -150,7 +150,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 5){
 			if(Global.enemyCounter >=12){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -159,7 +159,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 6){
 			if(Global.enemyCounter >=12){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -168,7 +168,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 7){
 			if(Global.enemyCounter >=14){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -177,7 +177,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel == 8){
 			if(Global.enemyCounter >= 16){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -186,7 +186,7 @@ public class GeneratePoints : MonoBehaviour
 		}else if(selectedLevel ==9){
 			if(Global.enemyCounter >= 18){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -195,7 +195,7 @@ public class GeneratePoints : MonoBehaviour
 	}else if(selectedLevel ==10){
 			if(Global.enemyCounter >= 20){
 				CancelInvoke("WalkOnAtATime");
-				if(g.Length == 0)
+				if(enemies.Length == 0)
 				{
 					Global.isSucess = true;
 					print ("won");
@@ -206,9 +206,9 @@ public class GeneratePoints : MonoBehaviour
 	
 	void WalkAndRun()
 	{		
-		GameObject prstroller = (GameObject)Instantiate(generateObject, generatingPoints[Random.Range(0,generatingPoints.Length)].transform.position, Quaternion.identity);		
+		GameObject patroller = (GameObject)Instantiate(generateObject, generatingPoints[Random.Range(0,generatingPoints.Length)].transform.position, Quaternion.identity);		
 		
-		PatrolBehavior patrolbehavior = prstroller.GetComponent<PatrolBehavior>();
+		PatrolBehavior patrolbehavior = patroller.GetComponent<PatrolBehavior>();
 		patrolbehavior.patrolPoints = patrolPoints[Random.Range(0, patrolPoints.Length)].points;	
 
 		if (Random.Range (0, 2) == 1) {	
@@ -218,8 +218,8 @@ public class GeneratePoints : MonoBehaviour
 			patrolbehavior.patrolWalkAnimationList = walkAnimationList;
 			patrolbehavior.patrolWalkSpeed = walkSpeed;
 		}
-		GameObject[] g = GameObject.FindGameObjectsWithTag ("stag");
-		if(g.Length >= 9){
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag ("stag");
+		if(enemies.Length >= 9){
 			CancelInvoke("WalkAndRun");
 			InvokeRepeating("WalkAndRun",13, 15f);				
 		}

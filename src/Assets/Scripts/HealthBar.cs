@@ -8,7 +8,7 @@ public class HealthBar : MonoBehaviour
 	public static int maxHealth = 100;
 	public static float curHealth = 100.0f;
 	public float healthBarLength;
-	bool isTrue;
+	bool isGameOver;
 	public Texture gameOver;
 	 public GameObject EnergyLowsound;
 	int selectedLevel ;	
@@ -78,7 +78,7 @@ public  	void ShowStartApp()
 	if (healthBarLength < 0 && stagFinderObjectarray.Length > 0) {
 			curHealth = 0;
 			print ("health bar Zero ");
-			isTrue = true;
+			isGameOver = true;
 			Global.attack = true;
 			ShowStartApp();
 

@@ -14,7 +14,7 @@ public class MainGame : MonoBehaviour
 	public static bool sucess;
 	public GunHanddle gunHanddle;
 	public FPSInputController inputControler;
-	bool isTrue;
+	bool nextLevelChosen;
 	public Texture gameOverBg;
 	public Texture MainBg;
 	public  Transform bombexploin;
@@ -167,7 +167,7 @@ public  	void ShowStartApp()
 					
 				if (GUI.Button (new Rect (Screen.width * 0.61f, Screen.height * 0.35f, Screen.width * 0.12f, Screen.height * 0.1f), string.Empty , skin.customStyles[0]) || Input.GetKeyDown(KeyCode.N)) {				
 					print ("next level...");	
-					isTrue=true;
+					nextLevelChosen=true;
 					Global.isSucess = false;
 					PlayerPrefs.SetInt ("selectedLevel", selectedLevel + 1);
 					PlayerPrefs.Save();
@@ -185,7 +185,7 @@ public  	void ShowStartApp()
 	void checkDeath(){
 		GameObject [] stagFinderObjectarray = GameObject.FindGameObjectsWithTag("stag");
 		if (stagFinderObjectarray.Length == 0 && !generate.IsInvoking ("WalkOnAtATime")) {
-			if(!isTrue){
+			if(!nextLevelChosen){
 				Global.isSucess = true;
 			}else{
 				return;
