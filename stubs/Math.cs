@@ -20,11 +20,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static float Angle(Vector3 from, Vector3 to)
-		{
-			Vector3 a = from.normalized, b = to.normalized;
-			return MathF.Acos(Math.Clamp(a.x * b.x + a.y * b.y + a.z * b.z, -1, 1)) * 180 / MathF.PI;
-		}
 		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
 
@@ -93,7 +88,6 @@ namespace UnityEngine
 		public float x, y, width, height;
 
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
 		internal bool Contains(float px, float py) => px >= x && px < x + width && py >= y && py < y + height;
 		public override string ToString() => $"({x:0}, {y:0}, {width:0}, {height:0})";
 	}

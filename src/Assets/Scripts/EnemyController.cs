@@ -273,12 +273,8 @@ public class EnemyController : MonoBehaviour
 				
 				animation.Play(attackAnim.name , PlayMode.StopAll);
 
-				float angle = Vector3.Angle (player.position - transform.position, transform.TransformDirection (Vector3.forward));				
-				
 				for (int i = 1; i <= totalBulletsFireInSingleShoot; i++) {
 
-					Vector3 dir = player.position - bulletPosition.position;				
-				
 					Transform bulletClone = Instantiate (bullet, bulletPosition.position, player.rotation) as Transform;
 					
 					Vector3	vel = (player.position - bulletPosition.position).normalized * bulletSpeed;

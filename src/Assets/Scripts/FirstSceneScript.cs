@@ -130,7 +130,7 @@ public class FirstSceneScript : MonoBehaviour, MobilecoreOnAdUnitEventListener,
 		
 		 if (isExit) {
             
-            GUI.DrawTexture(new Rect(new Rect(Screen.width * 0.36f, Screen.height * 0.08f, Screen.width * 0.6f, Screen.height * 0.4f)), btnExit);
+            GUI.DrawTexture(new Rect(Screen.width * 0.36f, Screen.height * 0.08f, Screen.width * 0.6f, Screen.height * 0.4f), btnExit);
 
             if (GUI.Button(new Rect(Screen.width * 0.45f, Screen.height * 0.35f, Screen.width * 0.15f, Screen.height * 0.1f), "", skin.customStyles[3])) {
                 Application.Quit();

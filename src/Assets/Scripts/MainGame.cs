@@ -44,7 +44,7 @@ public  	void ShowStartApp()
 	void Awake(){
 		Global.isSucess = false;
 		Global.attack  =false;
-		HealthBar.curHealth = 100;		
+		HealthBar.curHealth = HealthBar.maxHealth;		
 		Global.selectGuns = false;
 		Global.attackOnPlayer = false;
 		Global.deadCount = 0;
@@ -91,8 +91,8 @@ public  	void ShowStartApp()
 			GUI.Button(new Rect( Screen.width * 0.448f, Screen.height * 0.0001f, Screen.width * 0.05f, Screen.height * 0.06f),string.Empty,skin.customStyles[16]);
 		if (Global.isPause) {
 			
-			GUI.DrawTexture(new Rect( new Rect(0,0,(float)Screen.width,(float) Screen.height)), MainBg);	
-			GUI.DrawTexture(new Rect(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f)), buttonPause);	
+			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), MainBg);	
+			GUI.DrawTexture(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f), buttonPause);	
 				gunHanddler.HideAllGuns();
 			if (GUI.Button (new Rect (Screen.width * 0.42f, Screen.height * 0.35f, Screen.width * 0.12f, Screen.height * 0.1f), string.Empty,skin.customStyles[5])) {					
 					Global.isPause = !Global.isPause;
@@ -119,8 +119,8 @@ public  	void ShowStartApp()
 
 		} else if (Global.attack) {
 			print("game over !!!!!!");
-			GUI.DrawTexture(new Rect( new Rect(0,0,(float)Screen.width,(float) Screen.height)), MainBg);
-			GUI.DrawTexture(new Rect(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f)), gameOverBg);
+			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), MainBg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f), gameOverBg);
 			GUI.Button(new Rect( Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.15f, Screen.height * 0.08f),string.Empty,skin.customStyles[13]);
 			GUI.Button(new Rect( Screen.width * 0.02f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.08f),string.Empty,skin.customStyles[14]);
 			GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.22f, Screen.width * 0.05f, Screen.height * 0.02f),string.Empty + numberofenemies +"/"+Global.deadCount,skin.customStyles[12]);
@@ -128,7 +128,7 @@ public  	void ShowStartApp()
 
 			if (GUI.Button (new Rect (Screen.width * 0.42f, Screen.height * 0.35f, Screen.width * 0.12f, Screen.height * 0.1f), string.Empty,skin.customStyles[5])) {					
 				Global.attack = false;
-				HealthBar.curHealth = 100;
+				HealthBar.curHealth = HealthBar.maxHealth;
 				((HealthBar)FindObjectOfType (typeof(HealthBar))).healthBarLength = 200;
 				gunHanddler.showGuns();	
 			}
@@ -151,8 +151,8 @@ public  	void ShowStartApp()
 			}
 
 		} else if (Global.isSucess) {
-				GUI.DrawTexture(new Rect( new Rect(0,0,(float)Screen.width,(float) Screen.height)), MainBg);	
-				GUI.DrawTexture(new Rect(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f)), buttonCleared);	
+				GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height), MainBg);	
+				GUI.DrawTexture(new Rect(Screen.width * 0.36f,Screen.height * 0.08f,Screen.width * 0.6f,Screen.height * 0.4f), buttonCleared);	
 				GUI.Button(new Rect( Screen.width * 0.02f, Screen.height * 0.2f, Screen.width * 0.15f, Screen.height * 0.08f),string.Empty,skin.customStyles[13]);
 				GUI.Button(new Rect( Screen.width * 0.02f, Screen.height * 0.3f, Screen.width * 0.15f, Screen.height * 0.08f),string.Empty,skin.customStyles[14]);
 				GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.22f, Screen.width * 0.05f, Screen.height * 0.02f),string.Empty + numberofenemies +"/"+Global.deadCount,skin.customStyles[12]);
