@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the game, through the example's scenes.</summary>
-public class JobTests : Play
+/// <summary>What the game does, through the example's scenes.</summary>
+public class GameTests : Play
 {
 	[Fact]
 	public void MainMenuPlaysOpensStoreAndAsksBeforeQuitting()
